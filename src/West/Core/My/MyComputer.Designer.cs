@@ -1,0 +1,17 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using Microsoft.VisualBasic.Devices;
+namespace Norroto.West.Core.My
+{
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	[GeneratedCode("MyTemplate", "8.0.0.0")]
+	internal class MyComputer : Computer
+	{
+		[DebuggerHidden]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public MyComputer()
+		{
+		}
+	}
+}
