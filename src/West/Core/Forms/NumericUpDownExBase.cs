@@ -63,7 +63,7 @@ namespace Norroto.West.Core.Forms
             set
             {
                 base.Visible = value;
-                OnEnabledAnyChanged(new EventArgs());
+                OnVisibleAnyChanged(new EventArgs());
             }
         }
 
@@ -461,8 +461,6 @@ namespace Norroto.West.Core.Forms
             if (this.Minimum.CompareTo(valData) > 0 || this.Maximum.CompareTo(valData) < 0)
             {
                 errMsg = this.MyForm().MyErrMessage.ErrMsgRangeW;
-                errMsg = errMsg.Replace("$param1$", this.MaxNumericSeisu.ToString());
-                errMsg = errMsg.Replace("$param2$", this.DecimalPlaces.ToString());
                 errMsg = errMsg.Replace("$param1$", this.Minimum.ToString());
                 errMsg = errMsg.Replace("$param2$", "以上");
                 errMsg = errMsg.Replace("$param3$", this.Maximum.ToString());

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Norroto.West.Core.Forms
+{
+    /// <summary>
+    /// パネルの基本クラス
+    /// </summary>
+    public class PanelExBase : Panel
+    {
+    }
+}
