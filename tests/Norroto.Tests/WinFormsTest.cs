@@ -73,6 +73,59 @@ namespace Norroto.Tests
             return shown;
         }
 
+        /// <summary>
+        /// 処理中に表示された保存ダイアログ（Mono の DialogForm）を調べてから、ファイル名を入れて保存します（null は取消）。
+        /// </summary>
+        public static void AnswerSaveDialog(Action action, Action<Form> inspect, string fileName)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                inspect(dialog);
+                if (fileName == null)
+                {
+                    Buttons(dialog).First(b => b.Text == "Cancel").PerformClick();
+                    return;
+                }
+                Descendants(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Items.Cast<object>().Any()).Text = fileName;
+                Buttons(dialog).First(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>コントロールの子孫</summary>
+        public static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        private static IEnumerable<Button> Buttons(Form form)
+        {
+            return Descendants(form).OfType<Button>();
+        }
+
         /// <summary>Mono のメッセージボックスの本文</summary>
         private static string MessageText(Form box)
         {

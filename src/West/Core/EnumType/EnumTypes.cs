@@ -44,3 +44,30 @@ namespace Norroto.West.Core.EnumType
         BindMode
     }
 }
+
+namespace Norroto.West.Core.EnumType
+{
+    /// <summary>
+    /// 列の検索の実行方法
+    /// </summary>
+    public enum ControlSearchModeList
+    {
+        /// <summary>検索しない</summary>
+        None,
+        /// <summary>グリッドのColumnUserControlSearchイベントで利用者が検索する</summary>
+        UserControlSearch
+    }
+
+    /// <summary>
+    /// 列ヘッダの検索アイコンの表示
+    /// </summary>
+    public enum DataGridViewColumnShowSearchIcon
+    {
+        /// <summary>検索の実行方法があれば表示する</summary>
+        Auto,
+        /// <summary>常に表示する</summary>
+        Show,
+        /// <summary>表示しない</summary>
+        Hide
+    }
+}

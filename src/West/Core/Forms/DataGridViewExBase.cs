@@ -4748,7 +4748,7 @@ namespace Norroto.West.Core.Forms
             }
 
             // 文字数の最小値チェック(バイトチェックを行う場合は、バイト長を再計算する)
-            if (src.Length < dgvt.MinInputLength)
+            if ((dgvt.IsMaxLengthSJis ? SharedString.GetByteCount(src) : src.Length) < dgvt.MinInputLength)
             {
                 string byteStr = "";
                 var sourceLength = src.Length;

@@ -33,6 +33,14 @@ namespace Norroto.West.Core.Forms
         }
 
         /// <summary>
+        /// 定型の情報メッセージを詳細と共に表示します。
+        /// </summary>
+        public static void ShowInformation(MsgEnumInformation information, string detail)
+        {
+            ShowInformation("処理が完了しました。\r\n" + detail);
+        }
+
+        /// <summary>
         /// 定型の確認メッセージを表示します。
         /// </summary>
         public static DialogResult ShowQues(MsgEnumQuestion question)

@@ -1,3 +1,6 @@
+using System.Globalization;
+using System.Linq;
+
 namespace Norroto.West.Core.Utility
 {
     /// <summary>
@@ -58,6 +61,71 @@ namespace Norroto.West.Core.Utility
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// 数値（マイナス・桁数の制限なし）か判定します。1文字なら半角数字だけが該当します。
+        /// </summary>
+        public static bool IsNumeric(string value)
+        {
+            return IsNumeric(value, false, int.MaxValue, int.MaxValue);
+        }
+
+        /// <summary>
+        /// すべて半角文字（ASCII・半角カナ）か判定します。
+        /// </summary>
+        public static bool IsNarrowChar(string value)
+        {
+            return (value ?? "").All(c => c <= '\u007E' || (c >= '\uFF61' && c <= '\uFF9F'));
+        }
+
+        /// <summary>
+        /// 英大文字を含まないか判定します。
+        /// </summary>
+        public static bool IsLowerChar(string value)
+        {
+            return !(value ?? "").Any(char.IsUpper);
+        }
+
+        /// <summary>
+        /// 英小文字を含まないか判定します。
+        /// </summary>
+        public static bool IsUpperChar(string value)
+        {
+            return !(value ?? "").Any(char.IsLower);
+        }
+
+        /// <summary>
+        /// yyyyMMdd 形式の正しい日付か判定します。
+        /// </summary>
+        public static bool IsLongDateUf(string value)
+        {
+            return IsDate(value, "yyyyMMdd");
+        }
+
+        /// <summary>
+        /// yyyyMM 形式の正しい年月か判定します。
+        /// </summary>
+        public static bool IsShortDateUf(string value)
+        {
+            return IsDate(value, "yyyyMM");
+        }
+
+        /// <summary>
+        /// MMdd 形式の正しい月日か判定します（2月29日を含みます）。
+        /// </summary>
+        public static bool IsMonthDateUf(string value)
+        {
+            return IsNumber(value) && IsDate("2000" + value, "yyyyMMdd");
+        }
+
+        /// <summary>
+        /// 指定形式の日付か判定します。
+        /// </summary>
+        private static bool IsDate(string value, string format)
+        {
+            return IsNumber(value) && value.Length == format.Length
+                   && System.DateTime.TryParseExact(value, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
         }
     }
 }

@@ -19,5 +19,20 @@ namespace Norroto.West.Core.Utility
             }
             return prop.GetValue(obj);
         }
+
+        /// <summary>
+        /// 一覧の中に、指定プロパティの値がキーと等しい項目があるか判定します。
+        /// </summary>
+        public static bool IsListKey(System.Collections.IEnumerable list, string propertyName, object key)
+        {
+            foreach (object item in list)
+            {
+                if (key.Equals(GetProperty(item, propertyName)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }
