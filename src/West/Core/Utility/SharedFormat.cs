@@ -1,3 +1,6 @@
+using System.Text;
+using Microsoft.VisualBasic;
+
 namespace Norroto.West.Core.Utility
 {
     /// <summary>
@@ -27,6 +30,22 @@ namespace Norroto.West.Core.Utility
         public static string DateMdF(string value)
         {
             return Slash(value, 4, 2);
+        }
+
+        /// <summary>
+        /// 部分一致の検索用に、ひらがなをカタカナに、全角を半角に、英字を大文字にそろえます。
+        /// </summary>
+        public static string SearchFormatString(string value)
+        {
+            StringBuilder sb = new StringBuilder(value ?? "");
+            for (int i = 0; i < sb.Length; i++)
+            {
+                if (sb[i] >= '\u3041' && sb[i] <= '\u3096')
+                {
+                    sb[i] = (char)(sb[i] + 0x60);
+                }
+            }
+            return Strings.StrConv(sb.ToString(), VbStrConv.Narrow, 0).ToUpperInvariant();
         }
 
         /// <summary>
