@@ -1,6 +1,7 @@
 using Norroto.West.Core;
 using Norroto.West.Core.DataAccess;
 using Norroto.West.Core.Manager;
+using EnumType = Norroto.West.Core.EnumType;
 
 namespace Norroto.West.Oracle
 {
