@@ -45,6 +45,15 @@ namespace Norroto.Tests
             }
         }
 
+        /// <summary>
+        /// プログラムのテーブルを、プログラムと一緒に出力される schema.sql で作り直します。
+        /// </summary>
+        public static void ResetSchema()
+        {
+            Execute("DROP TABLE IF EXISTS M_HANYO_M, L_HANYO_M, L_SIWAKE_EXP_IMP;"
+                    + System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")));
+        }
+
         /// <summary>件数を数えます。</summary>
         public static long Count(string table)
         {

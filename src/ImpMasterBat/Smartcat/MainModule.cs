@@ -49,6 +49,7 @@ namespace Norroto.ImpMasterBat.Smartcat
 
             //共有オブジェクトを生成。
             sInfo = new MyApplication.SharedInformation();
+            sInfo.CommandLineArgs = myArgs;
 
             //今のところデフォルトで良い。
             sInfo.MyExHandler = new Errors.ExceptionHandlerEx();
