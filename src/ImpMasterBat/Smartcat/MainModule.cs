@@ -59,6 +59,8 @@ namespace Norroto.ImpMasterBat.Smartcat
 
             //出力先のファイルパスを指定する。未作成でも落ちない。
             sInfo.MyExHandler.LogFilePath = AppDomain.CurrentDomain.BaseDirectory + "\\" + "Norroto.ImpMasterBat.Smartcat.log";
+            Application.ThreadException += sInfo.MyExHandler.ApplicationThreadException;
+            AppDomain.CurrentDomain.UnhandledException += sInfo.MyExHandler.DomainUnhandledException;
 
             //テーマを有効にします。
             Application.EnableVisualStyles();

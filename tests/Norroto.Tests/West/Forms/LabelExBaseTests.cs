@@ -50,7 +50,8 @@ namespace Norroto.Tests.West.Forms
 
             label.IsNamesLabel = true;
             Assert.False(label.IsMustTitleLabel);
-            Assert.Equal(Color.WhiteSmoke, label.PatternForeColorA);
+            Assert.Equal(Color.DarkSeaGreen, label.PatternBackColorB);
+            Assert.Equal(Color.Black, label.PatternForeColorA);
 
             var plain = new LabelExBase { LabelStyle = LabelExBase.LabelStyleList.None, BackColor = Color.Yellow, Size = new Size(40, 20), Text = "" };
             using (Bitmap bmp = Draw(plain))
