@@ -1,5 +1,3 @@
-using System.Data.Common;
-using System.IO;
 using Norroto.ImpMasterBat.Smartcat.MyApplication;
 using Norroto.West.Oracle;
 
@@ -22,25 +20,14 @@ namespace Norroto.ImpMasterBat.Smartcat.DataAccess
                 string folder = string.IsNullOrEmpty(sInfo.ApplicationFolderPath)
                     ? My.MyProject.Application.Info.DirectoryPath
                     : sInfo.ApplicationFolderPath;
-                string fileName = sInfo.IsSpMode ? @"\connectSp.txt" : @"\connect.txt";
-                DbConnectionStringBuilder file = new DbConnectionStringBuilder { ConnectionString = File.ReadAllText(folder + fileName).Trim() };
-                sInfo.DbUserName = Value(file, "User Id");
-                sInfo.DbPassWord = Value(file, "Password");
-                sInfo.DbName = Value(file, "Data Source");
+                ConnectFile file = new ConnectFile(folder + (sInfo.IsSpMode ? @"\connectSp.txt" : @"\connect.txt"), false);
+                sInfo.DbUserName = file["User Id"];
+                sInfo.DbPassWord = file["Password"];
+                sInfo.DbName = file["Data Source"];
                 sInfo.ApplicationFolderPath = folder;
             }
 
-            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
-            builder["User Id"] = sInfo.DbUserName;
-            builder["Password"] = sInfo.DbPassWord;
-            builder["Data Source"] = sInfo.DbName;
-            this.Open(builder.ConnectionString);
-        }
-
-        /// <summary>接続文字列の値（ない場合は空）</summary>
-        private static string Value(DbConnectionStringBuilder builder, string key)
-        {
-            return builder.TryGetValue(key, out object value) ? value.ToString() : "";
+            this.Open(ConnectFile.ConnectionString("User Id", sInfo.DbUserName, "Password", sInfo.DbPassWord, "Data Source", sInfo.DbName));
         }
     }
 }

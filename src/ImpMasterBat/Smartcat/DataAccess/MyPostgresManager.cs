@@ -1,7 +1,4 @@
-using System.Data.Common;
-using System.IO;
 using Norroto.ImpMasterBat.Smartcat.MyApplication;
-using Norroto.West.Core.Utility;
 using Norroto.West.Postgres;
 
 namespace Norroto.ImpMasterBat.Smartcat.DataAccess
@@ -30,17 +27,12 @@ namespace Norroto.ImpMasterBat.Smartcat.DataAccess
             if (this.UseConnectText)
             {
                 string fileName = sInfo.IsExSps ? @"\connect.txt" : sInfo.IsSpMode ? @"\connect2Sp.txt" : @"\connect2.txt";
-                string text = File.ReadAllText(sInfo.ApplicationFolderPath + fileName).Trim();
-                if (!this.NoDecrypt)
-                {
-                    text = SharedCrypto.Decrypt(text);
-                }
-                DbConnectionStringBuilder file = new DbConnectionStringBuilder { ConnectionString = text };
-                sInfo.DbAddress = Value(file, "Host");
-                sInfo.DbPort = Value(file, "Port");
-                sInfo.DbName = Value(file, "Database");
-                sInfo.DbUserName = Value(file, "Username");
-                sInfo.DbPassWord = Value(file, "Password");
+                ConnectFile file = new ConnectFile(sInfo.ApplicationFolderPath + fileName, !this.NoDecrypt);
+                sInfo.DbAddress = file["Host"];
+                sInfo.DbPort = file["Port"];
+                sInfo.DbName = file["Database"];
+                sInfo.DbUserName = file["Username"];
+                sInfo.DbPassWord = file["Password"];
             }
 
             if (string.IsNullOrEmpty(sInfo.DbAddress))
@@ -52,19 +44,8 @@ namespace Norroto.ImpMasterBat.Smartcat.DataAccess
                 sInfo.DbPort = defaultPort;
             }
 
-            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
-            builder["Host"] = sInfo.DbAddress;
-            builder["Port"] = sInfo.DbPort;
-            builder["Database"] = sInfo.DbName;
-            builder["Username"] = sInfo.DbUserName;
-            builder["Password"] = sInfo.DbPassWord;
-            this.Open(builder.ConnectionString);
-        }
-
-        /// <summary>接続文字列の値（ない場合は空）</summary>
-        private static string Value(DbConnectionStringBuilder builder, string key)
-        {
-            return builder.TryGetValue(key, out object value) ? value.ToString() : "";
+            this.Open(ConnectFile.ConnectionString("Host", sInfo.DbAddress, "Port", sInfo.DbPort, "Database", sInfo.DbName,
+                                                   "Username", sInfo.DbUserName, "Password", sInfo.DbPassWord));
         }
     }
 }

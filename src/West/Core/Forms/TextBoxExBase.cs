@@ -18,19 +18,12 @@ namespace Norroto.West.Core.Forms
         #region 列挙体
 
         /// <summary>
-        /// 自動フォーマットの種類
+        /// 自動フォーマットの種類（テキストボックスは書式を付けません）
         /// </summary>
         public enum AutoFormatList
         {
-            None,
-            Numeric,
-            DateLongF,
-            DateShortF,
-            DateYmdF,
-            DateYmF,
-            CutBefore,
-            CutAfter,
-            UserFormat
+            /// <summary>なし</summary>
+            None
         }
 
         #endregion
