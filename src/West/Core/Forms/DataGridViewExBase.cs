@@ -1325,14 +1325,14 @@ namespace Norroto.West.Core.Forms
 
 
                 // 削除行を保持する
-                DataGridViewRow crtRow = this.CurrentRow;
+                DataGridViewRow crtRow = this.Rows[index];
 
                 bool eventCancel = false;
 
                 // フォームのイベントを呼び出し
                 if (isEvent == true)
                 {
-                    UserPreDeletingRowEventArgs ev = new UserPreDeletingRowEventArgs(this.CurrentRow);
+                    UserPreDeletingRowEventArgs ev = new UserPreDeletingRowEventArgs(crtRow);
                     ev.Cancel = eventCancel;
                     if (this.UserPreDeletingRowEvent is not null)
                     {
@@ -1352,7 +1352,7 @@ namespace Norroto.West.Core.Forms
                 if (isEvent == true)
                 {
                     // UserDeletingRowの呼び出し
-                    DataGridViewRowCancelEventArgs evUserDeletingRow = new DataGridViewRowCancelEventArgs(this.CurrentRow);
+                    DataGridViewRowCancelEventArgs evUserDeletingRow = new DataGridViewRowCancelEventArgs(crtRow);
                     evUserDeletingRow.Cancel = eventCancel;
                     base.OnUserDeletingRow(evUserDeletingRow);
                     if (evUserDeletingRow.Cancel == true)
@@ -2561,6 +2561,14 @@ namespace Norroto.West.Core.Forms
                     for (j = 0; j <= this.ColumnCount - 1; j += 1)
                     {
                         if (this.Columns[j].Visible == false)
+                        {
+                            continue;
+                        }
+
+                        // データ出力に関係するコントロール以外は出力しない
+                        if ((this.Columns[j] is System.Windows.Forms.DataGridViewTextBoxColumn) == false
+                            && (this.Columns[j] is System.Windows.Forms.DataGridViewComboBoxColumn) == false
+                            && (this.Columns[j] is System.Windows.Forms.DataGridViewCheckBoxColumn) == false)
                         {
                             continue;
                         }
@@ -5032,7 +5040,7 @@ namespace Norroto.West.Core.Forms
             }
 
             // 一度数字変換して比較を行う
-            if (dvc.ErrorCheckType == DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric)
+            if (dvc.ErrorCheckType == DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.Numeric || dvc.ErrorCheckType == DataGridViewTextBoxColumnExBase.ErrorCheckTypeList.NumericFloat)
             {
                 var valMin = dvc.RangeMinValue.Length != 0 ? decimal.Parse(dvc.RangeMinValue) : 0m;
                 var valMax = dvc.RangeMaxValue.Length != 0 ? decimal.Parse(dvc.RangeMaxValue) : 0m;

@@ -96,6 +96,13 @@ namespace Norroto.Tests.West.Forms
                 Assert.Equal("10より上の値を入力してください。", t.Check("10"));
                 Assert.Equal("", t.Check("11"));
             }
+            using (var t = Single(new Col { ErrorCheckType = Col.ErrorCheckTypeList.NumericFloat, MaxNumericSyosu = 1, RangeMinValue = "1", RangeMaxValue = "100" }))
+            {
+                Assert.Equal("", t.Check("50"));
+                Assert.Equal("", t.Check("9.5"));
+                Assert.Equal("1以上100以下の値を入力してください。", t.Check("0.5"));
+                Assert.Equal("1以上100以下の値を入力してください。", t.Check("150"));
+            }
             using (var t = Single(new Col { RangeMaxValue = "M", RangeCheckType = Col.RangeCheckTypeList.UpToDown }))
             {
                 Assert.Equal("M未満の値を入力してください。", t.Check("M"));

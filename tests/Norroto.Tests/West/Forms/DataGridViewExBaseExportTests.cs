@@ -28,9 +28,11 @@ namespace Norroto.Tests.West.Forms
             combo.Items.AddRange("東京", "大阪");
             var hidden = GridTest.Text("hidden");
             hidden.Visible = false;
-            var t = new GridTest(GridTest.Text("code"), combo, new DataGridViewCheckBoxColumnExBase { Name = "chk", HeaderText = "選択" }, hidden);
+            // リンク列はヘッダも行も出力しない
+            var link = new System.Windows.Forms.DataGridViewLinkColumn { Name = "link", HeaderText = "リンク" };
+            var t = new GridTest(GridTest.Text("code"), combo, link, new DataGridViewCheckBoxColumnExBase { Name = "chk", HeaderText = "選択" }, hidden);
             t.Grid.Columns[0].HeaderText = "コード\"1\"";
-            return t.Rows(new object[] { "01", "東京", true, "x" }, new object[] { null, null, false, "y" });
+            return t.Rows(new object[] { "01", "東京", "http://a", true, "x" }, new object[] { null, null, null, false, "y" });
         }
 
         [Fact]

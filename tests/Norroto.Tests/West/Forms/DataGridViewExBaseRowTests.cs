@@ -33,7 +33,11 @@ namespace Norroto.Tests.West.Forms
                 bool cancel = true;
                 var deleting = new List<DataGridViewRow>();
                 t.Grid.UserPreDeletingRow += (s, e) => { deleting.Add(e.Row); e.Cancel = cancel; };
-                t.Grid.CurrentCell = ((DataGridView)t.Grid)[0, 1];
+                t.Grid.UserDeletingRow += (s, e) => deleting.Add(e.Row);
+                t.Grid.UserDeletedRow += (s, e) => deleting.Add(e.Row);
+                // 現在行ではなく削除する行がイベントに渡る
+                DataGridViewRow target = t.Grid.Rows[1];
+                t.Grid.CurrentCell = ((DataGridView)t.Grid)[0, 0];
 
                 Assert.False(t.Grid.RowRemoveAt(1, true, true));
                 cancel = false;
@@ -44,7 +48,8 @@ namespace Norroto.Tests.West.Forms
                 WinFormsTest.AnswerMessageBoxes(() => removed = t.Grid.RowRemoveAt(1, true, true), DialogResult.Yes);
                 Assert.True(removed);
                 Assert.Equal(new[] { "1", "3" }, Numbers(t));
-                Assert.Equal(3, deleting.Count);
+                Assert.Equal(7, deleting.Count);
+                Assert.All(deleting, r => Assert.Same(target, r));
 
                 t.Grid.IsRowDeleteMsg = false;
                 Assert.True(t.Grid.RowRemoveAt(0, true, false));
