@@ -51,12 +51,6 @@ namespace Oracle.DataAccess.Client
             OracleException.Run(() => this.Connection.Open());
         }
 
-        /// <summary>切断します。</summary>
-        public void Close()
-        {
-            this.Connection.Close();
-        }
-
         public void Dispose()
         {
             this.Connection.Dispose();

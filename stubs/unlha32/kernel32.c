@@ -13,28 +13,6 @@
 #include <string.h>
 #include <unistd.h>
 
-/* 文字列引数が UTF-16 か（CharSet.Auto の両方の形を受け付ける） */
-static int is_wide(const char *s)
-{
-    return s != NULL && s[0] != '\0' && s[1] == '\0';
-}
-
-/* 引数を UTF-8（ASCII）にする */
-static void narrow(const char *s, int wide, char *dest, size_t size)
-{
-    size_t i = 0;
-
-    if (!wide) {
-        snprintf(dest, size, "%s", s);
-        return;
-    }
-    while (i + 1 < size && (s[i * 2] != '\0' || s[i * 2 + 1] != '\0')) {
-        dest[i] = s[i * 2];
-        i++;
-    }
-    dest[i] = '\0';
-}
-
 /* フォルダにファイルがあれば full に置く */
 static int find_in(const char *dir, const char *name, char *full, size_t size)
 {
@@ -94,11 +72,14 @@ static int find_library(const char *name, char *full, size_t size)
     return 0;
 }
 
-/* ファイルを探し、見つからなければ 0、見つかればパスの長さを返す */
+/*
+ * ファイルを探し、見つからなければ 0、見つかれば必要なバッファの長さを返す。
+ * 呼出し元は長さ 0 で有無だけを確かめるので、バッファには書かない。
+ * Mono は Linux で LPTStr を UTF-8 で渡す。
+ */
 uint32_t SearchPath(const char *lpPath, const char *lpFileName, const char *lpExtension,
                     uint32_t nBufferLength, char *lpBuffer, char **lpFilePart)
 {
-    int wide = is_wide(lpFileName);
     char name[1024];
     char lib[1100];
     char full[8192];
@@ -107,10 +88,13 @@ uint32_t SearchPath(const char *lpPath, const char *lpFileName, const char *lpEx
 
     (void)lpPath;
     (void)lpExtension;
+    (void)nBufferLength;
+    (void)lpBuffer;
+    (void)lpFilePart;
     if (lpFileName == NULL) {
         return 0;
     }
-    narrow(lpFileName, wide, name, sizeof(name));
+    snprintf(name, sizeof(name), "%s", lpFileName);
     len = strlen(name);
     if (len > 4 && strcasecmp(name + len - 4, ".dll") == 0) {
         name[len - 4] = '\0';
@@ -125,20 +109,5 @@ uint32_t SearchPath(const char *lpPath, const char *lpFileName, const char *lpEx
     if (!find_library(lib, full, sizeof(full))) {
         return 0;
     }
-    len = strlen(full);
-    if (lpBuffer == NULL || nBufferLength <= len) {
-        return (uint32_t)(len + 1);
-    }
-    for (i = 0; i <= len; i++) {
-        if (wide) {
-            lpBuffer[i * 2] = full[i];
-            lpBuffer[i * 2 + 1] = '\0';
-        } else {
-            lpBuffer[i] = full[i];
-        }
-    }
-    if (lpFilePart != NULL) {
-        *lpFilePart = lpBuffer + (strrchr(full, '/') - full + 1) * (wide ? 2 : 1);
-    }
-    return (uint32_t)len;
+    return (uint32_t)(strlen(full) + 1);
 }

@@ -1,7 +1,7 @@
 /*
  * スタブ: Windows の解凍ライブラリ unlha32.dll の代替（libunlha32.so）。
  * Debian の liblhasa で、ArchiveUnlha が呼ぶ API だけを実装する。
- *   UnlhaGetVersion, UnlhaGetRunning, UnlhaCheckArchive,
+ *   UnlhaGetRunning, UnlhaCheckArchive,
  *   Unlha（コマンド v / x / e）
  */
 #include <errno.h>
@@ -14,7 +14,6 @@
 #include <time.h>
 #include <lhasa.h>
 
-#define STUB_VERSION 100
 #define MAX_ARGS 16
 #define ERROR_COMMAND 0x8015
 #define ERROR_ARCHIVE 0x800d
@@ -261,12 +260,6 @@ static int extract_archive(const char *file, const char *dir, char *patterns[], 
         result = ERROR_NOT_FOUND;
     }
     return result;
-}
-
-/* バージョン（このスタブ自身の版） */
-unsigned short UnlhaGetVersion(void)
-{
-    return STUB_VERSION;
 }
 
 /* 解凍中なら TRUE */

@@ -11,9 +11,6 @@ namespace Norroto.Tests
     /// </summary>
     internal static class WinFormsTest
     {
-        /// <summary>表示したメッセージボックスの本文</summary>
-        public static readonly List<string> Messages = new List<string>();
-
         /// <summary>フォームを表示してイベントを処理します。</summary>
         public static T Show<T>(T form) where T : Form
         {

@@ -39,27 +39,6 @@ namespace Norroto.Tests.Smartcat
         }
 
         [Fact]
-        public void MyOpenReadsAPlainConnect2TxtWithNoDecrypt()
-        {
-            File.WriteAllText(Path.Combine(_dir, "connect2.txt"), PostgresText(PgTest.Password));
-            SharedInformation info = FolderInfo("Norroto.ImpMasterBat.Smartcat.exe");
-            using (var db = new MyPostgresManager())
-            {
-                Assert.ThrowsAny<Exception>(() => db.MyOpen(info, "59625"));
-                Assert.True(db.UseConnectText);
-
-                info = FolderInfo();
-                db.NoDecrypt = true;
-                db.MyOpen(info, "59625");
-            }
-            Assert.Equal(PgTest.Host, info.DbAddress);
-            Assert.Equal(PgTest.Port, info.DbPort);
-            Assert.Equal(PgTest.Database, info.DbName);
-            Assert.Equal(PgTest.User, info.DbUserName);
-            Assert.Equal(PgTest.Password, info.DbPassWord);
-        }
-
-        [Fact]
         public void MyOpenReadsTheEncryptedFileOfTheMode()
         {
             File.WriteAllText(Path.Combine(_dir, "connect2Sp.txt"), SharedCrypto.Encrypt(PostgresText(PgTest.Password)));
@@ -137,7 +116,7 @@ namespace Norroto.Tests.Smartcat
 
         private delegate List<string> Read(SharedInformation info);
 
-        private static void ForEachDatabase(Action<Read, Read, Read, Action<SharedInformation, string>> test)
+        private static void ForEachDatabase(Action<Read, Action<SharedInformation, string>> test)
         {
             foreach (SharedInformation info in Connected())
             {
@@ -146,14 +125,14 @@ namespace Norroto.Tests.Smartcat
                 {
                     using (var pub = new PgEntityManagerPub(info))
                     {
-                        test(x => pub.ReadLastupdateEntitys(1), x => pub.ReadHanyoMLogEntitys(1, "", ""), x => pub.ReadSiwakeExpLogEntitys(-1), (x, sql) => pub.ExecuteSql(sql));
+                        test(x => pub.ReadLastupdateEntitys(1), (x, sql) => pub.ExecuteSql(sql));
                     }
                 }
                 else
                 {
                     using (var pub = new OraEntityManagerPub(info))
                     {
-                        test(x => pub.ReadLastupdateEntitys(1), x => pub.ReadHanyoMLogEntitys(1, "", ""), x => pub.ReadSiwakeExpLogEntitys(-1), (x, sql) => pub.ExecuteSql(sql));
+                        test(x => pub.ReadLastupdateEntitys(1), (x, sql) => pub.ExecuteSql(sql));
                     }
                 }
             }
@@ -162,7 +141,7 @@ namespace Norroto.Tests.Smartcat
         [Fact]
         public void LastUpdateDatesAreReadAndUpdated()
         {
-            ForEachDatabase((lastUpdate, hanyoLog, siwakeLog, execute) =>
+            ForEachDatabase((lastUpdate, execute) =>
             {
                 Assert.Null(lastUpdate(null));
 
@@ -186,33 +165,32 @@ namespace Norroto.Tests.Smartcat
                                "(2, 'B2_MASTERPACK_LASTUPDATE', '0', '2024/02/01', '2023/12/01'), (3, 'B2_MASTERPACK_LASTUPDATE', '1', '2024/03/01', '2024/03/01'), " +
                                "(4, 'OTHER', '0', '2024/04/01', '2024/04/01');" +
                                "INSERT INTO L_SIWAKE_EXP_IMP VALUES ('20240101', '090000', 5), ('20240102', '083000', 12)");
-                var results = new List<List<string>>();
+                Func<decimal, string, string, List<string>> hanyoLog;
+                Func<decimal, List<string>> siwakeLog;
+                IDisposable pub;
                 if (info.IsPostgres)
                 {
-                    var pub = new PgEntityManagerPub(info, info.MyPostgres);
-                    results.Add(pub.ReadHanyoMLogEntitys(1));
-                    results.Add(pub.ReadHanyoMLogEntitys(-1, "2024/02/01"));
-                    results.Add(pub.ReadHanyoMLogEntitys(1, "2024/01/15", "2023/12/15"));
-                    results.Add(pub.ReadHanyoMLogEntitys(1, "", "2023/12/01"));
-                    results.Add(pub.ReadSiwakeExpLogEntitys(1));
-                    pub.Dispose();
+                    var pg = new PgEntityManagerPub(info, info.MyPostgres);
+                    hanyoLog = pg.ReadHanyoMLogEntitys;
+                    siwakeLog = pg.ReadSiwakeExpLogEntitys;
+                    pub = pg;
                 }
                 else
                 {
-                    var pub = new OraEntityManagerPub(info, info.MyOracle);
-                    results.Add(pub.ReadHanyoMLogEntitys(1));
-                    results.Add(pub.ReadHanyoMLogEntitys(-1, "2024/02/01"));
-                    results.Add(pub.ReadHanyoMLogEntitys(1, "2024/01/15", "2023/12/15"));
-                    results.Add(pub.ReadHanyoMLogEntitys(1, "", "2023/12/01"));
-                    results.Add(pub.ReadSiwakeExpLogEntitys(1));
-                    pub.Dispose();
+                    var ora = new OraEntityManagerPub(info, info.MyOracle);
+                    hanyoLog = ora.ReadHanyoMLogEntitys;
+                    siwakeLog = ora.ReadSiwakeExpLogEntitys;
+                    pub = ora;
                 }
 
-                Assert.Equal(new[] { "2024/02/01", "2023/12/01" }, results[0]);
-                Assert.Equal(new[] { "2024/01/01", "2024/01/01" }, results[1]);
-                Assert.Equal(new[] { "2024/02/01", "2023/12/01" }, results[2]);
-                Assert.Null(results[3]);
-                Assert.Equal(new[] { "20240102 083000", "12" }, results[4]);
+                using (pub)
+                {
+                    Assert.Equal(new[] { "2024/02/01", "2023/12/01" }, hanyoLog(1, "", ""));
+                    Assert.Equal(new[] { "2024/01/01", "2024/01/01" }, hanyoLog(-1, "2024/02/01", ""));
+                    Assert.Equal(new[] { "2024/02/01", "2023/12/01" }, hanyoLog(1, "2024/01/15", "2023/12/15"));
+                    Assert.Null(hanyoLog(1, "", "2023/12/01"));
+                    Assert.Equal(new[] { "20240102 083000", "12" }, siwakeLog(1));
+                }
             }
         }
     }

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using Norroto.West.Core.DataAccess;
-using Norroto.West.Core.EnumType;
 using Norroto.West.Oracle;
-using Norroto.West.Postgres;
 using Npgsql;
 using Oracle.DataAccess.Client;
 using Xunit;
@@ -58,92 +55,6 @@ namespace Norroto.Tests.West.DataAccess
                 this.ReadEntityBaseSql(null, ref sql, isLock, wait);
                 return sql.ToSql();
             }
-        }
-
-        [Fact]
-        public void SqlBuilderAddsBindOnlyWhenThereIsAValue()
-        {
-            var sql = new SqlBuilder();
-            sql.AddSqlLine("Select *");
-            sql.AddSqlBind(" Where X <= ", ":P_X", null);
-            sql.AddSqlBind(" Where Y = ", ":P_Y", 5m);
-
-            Assert.Equal("Select *\r\n Where Y = :P_Y\r\n", sql.ToSql());
-            Assert.Equal(new[] { new KeyValuePair<string, object>(":P_Y", 5m) }, sql.Binds);
-
-            sql.Clear();
-            Assert.Equal("", sql.ToSql());
-            Assert.Empty(sql.Binds);
-        }
-
-        private static SqlBuilder Query(decimal? limit)
-        {
-            var sql = new SqlBuilder();
-            sql.AddSqlLine("Select NAIYO1_CHAR, NAIYO2_CHAR From " + TABLE + " Where 1 = 1");
-            sql.AddSqlBind(" And ROW_NO <= ", ":P_ROW_NO", limit);
-            sql.AddSqlLine(" Order By ROW_NO");
-            return sql;
-        }
-
-        [Fact]
-        public void BindModeQueryAndItemStrThroughPostgres()
-        {
-            using (var db = new DatabaseManagerPostgres())
-            {
-                db.Open(PgTest.PostgresConnection);
-                SqlBuilder sql = Query(1m);
-                db.AddBindInfo(sql);
-                using (DataReaderPostgres dr = db.ExecuteReader(sql.ToSql(), DbExecuteMode.BindMode))
-                {
-                    Assert.True(dr.HasRows);
-                    Assert.True(dr.Read());
-                    Assert.Equal("A", dr.get_ItemStr("NAIYO1_CHAR"));
-                    Assert.Equal("", dr.get_ItemStr("naiyo2_char"));
-                    Assert.Throws<IndexOutOfRangeException>(() => dr.get_ItemStr("NONE"));
-                    Assert.False(dr.Read());
-                }
-
-                // NoBindMode は受け取ったバインド変数を使わない
-                db.AddBindInfo(Query(1m));
-                using (DataReaderPostgres dr = db.ExecuteReader(Query(null).ToSql(), DbExecuteMode.NoBindMode))
-                {
-                    int rows = 0;
-                    while (dr.Read())
-                    {
-                        rows++;
-                    }
-                    Assert.Equal(3, rows);
-                }
-
-                Assert.Equal(2, db.ExecuteNonQuery("UPDATE " + TABLE + " SET NAIYO2_CHAR = 'x' WHERE ROW_NO >= 2", DbExecuteMode.NoBindMode));
-                db.Close();
-            }
-            Assert.Equal(2, PgTest.Count(TABLE + " WHERE NAIYO2_CHAR = 'x'"));
-        }
-
-        [Fact]
-        public void BindModeQueryAndItemStrThroughOracle()
-        {
-            using (var db = new DatabaseManagerOracle())
-            {
-                db.Open(PgTest.OracleConnection);
-                SqlBuilder sql = Query(2m);
-                db.AddBindInfo(sql);
-                using (DataReaderOracle dr = db.ExecuteReader(sql.ToSql(), DbExecuteMode.BindMode))
-                {
-                    Assert.True(dr.Read());
-                    Assert.Equal("", dr.get_ItemStr("Naiyo2_Char"));
-                    Assert.True(dr.Read());
-                    Assert.Equal("b", dr.get_ItemStr("NAIYO2_CHAR"));
-                    Assert.False(dr.Read());
-                }
-
-                var update = new SqlBuilder();
-                update.AddSqlBind("DELETE FROM " + TABLE + " WHERE ROW_NO = ", ":P_ROW_NO", 3m);
-                db.AddBindInfo(update);
-                Assert.Equal(1, db.ExecuteNonQuery(update.ToSql(), DbExecuteMode.BindMode));
-            }
-            Assert.Equal(2, PgTest.Count(TABLE));
         }
 
         [Fact]

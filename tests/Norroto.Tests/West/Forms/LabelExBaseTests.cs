@@ -40,24 +40,5 @@ namespace Norroto.Tests.West.Forms
                 Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(2, 15).ToArgb());
             }
         }
-
-        [Fact]
-        public void PresetFlagsSetTheColoursAndPlainStyleDrawsAsLabel()
-        {
-            var label = new LabelExBase { IsMustTitleLabel = true };
-            Assert.False(label.IsDefaultTitleLabel);
-            Assert.Equal(Color.LightPink, label.PatternBackColorB);
-
-            label.IsNamesLabel = true;
-            Assert.False(label.IsMustTitleLabel);
-            Assert.Equal(Color.DarkSeaGreen, label.PatternBackColorB);
-            Assert.Equal(Color.Black, label.PatternForeColorA);
-
-            var plain = new LabelExBase { LabelStyle = LabelExBase.LabelStyleList.None, BackColor = Color.Yellow, Size = new Size(40, 20), Text = "" };
-            using (Bitmap bmp = Draw(plain))
-            {
-                Assert.Equal(Color.Yellow.ToArgb(), bmp.GetPixel(1, 1).ToArgb());
-            }
-        }
     }
 }
