@@ -3,6 +3,8 @@
 // Data Source は EZConnect の「ホスト:ポート/データベース」形式。Oracle クライアントと同じく文ごとに確定する。
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace Oracle.DataAccess.Client
@@ -73,9 +75,13 @@ namespace Oracle.DataAccess.Client
         /// <summary>バインド変数</summary>
         public OracleParameterCollection Parameters { get; }
 
+        /// <summary>バインド変数を名前で結び付けるか（既定の false は SQL に現れる順に結び付けます）</summary>
+        public bool BindByName { get; set; }
+
         /// <summary>更新系の SQL を 1 つのトランザクションで実行し、確定します。</summary>
         public int ExecuteNonQuery()
         {
+            this.BindParameters();
             return OracleException.Run(() =>
             {
                 using (NpgsqlTransaction tran = this._command.Connection.BeginTransaction())
@@ -91,7 +97,31 @@ namespace Oracle.DataAccess.Client
         /// <summary>読込みの SQL を実行します。</summary>
         public OracleDataReader ExecuteReader()
         {
+            this.BindParameters();
             return new OracleDataReader(OracleException.Run(() => this._command.ExecuteReader()));
+        }
+
+        /// <summary>
+        /// BindByName が false なら、SQL の n 番目の :名前 に n 番目のバインド変数を渡します（Oracle の位置による結び付け）。
+        /// </summary>
+        private void BindParameters()
+        {
+            if (this.BindByName)
+            {
+                return;
+            }
+            List<NpgsqlParameter> values = this._command.Parameters.ToList();
+            this._command.Parameters.Clear();
+            this._command.CommandText = Regex.Replace(this._command.CommandText, @"'[^']*'|(?<!:):\w+", m =>
+            {
+                int index = this._command.Parameters.Count;
+                if (m.Value[0] == '\'' || index >= values.Count)
+                {
+                    return m.Value;
+                }
+                this._command.Parameters.AddWithValue("p" + index, values[index].Value);
+                return ":p" + index;
+            });
         }
 
         public void Dispose()

@@ -510,6 +510,8 @@ namespace Norroto.ImpMasterBat.Smartcat
 
         private bool ConnectDatabase()
         {
+            //前回の接続を閉じる
+            this.DisconnectManager();
 
             //settingfile
             string strConn = txtInstallPath.Text;

@@ -170,7 +170,7 @@ namespace Norroto.West.Core
                 {
                     if (item.ParamItem.IsKeyWordMember == true)
                     {
-                        string EvalWord = Utility.SharedReflection.GetProperty(obj, item.ParamItem.DataPropertyName).ToString();
+                        string EvalWord = Convert.ToString(Utility.SharedReflection.GetProperty(obj, item.ParamItem.DataPropertyName));
                         EvalWord = Utility.SharedFormat.SearchFormatString(EvalWord);
 
                         if (LikeOperator.LikeString(EvalWord, "*" + AutoCompDict[item.ParamItem.DataPropertyName] + "*", CompareMethod.Binary) == false)

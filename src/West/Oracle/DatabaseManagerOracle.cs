@@ -64,7 +64,7 @@ namespace Norroto.West.Oracle
         /// <summary>バインド変数（:名前）を付けたコマンド</summary>
         private OracleCommand CreateCommand(string sql, List<KeyValuePair<string, object>> binds)
         {
-            OracleCommand command = new OracleCommand(sql, this._connection);
+            OracleCommand command = new OracleCommand(sql, this._connection) { BindByName = true };
             foreach (KeyValuePair<string, object> bind in binds)
             {
                 command.Parameters.Add(bind.Key, bind.Value);

@@ -36,6 +36,7 @@ namespace Norroto.Tests.West
                 new Office { Code = "A01", Name = "東京本社" },
                 new Office { Code = "A02", Name = "ｵｵｻｶ支店" },
                 new Office { Code = "B01", Name = "東京支店" },
+                new Office { Code = "C01" },
             };
         }
 
@@ -106,7 +107,7 @@ namespace Norroto.Tests.West
                 none = grid.Rows.Cast<DataGridViewRow>().Select(r => "?").ToList();
             });
 
-            Assert.Equal(new[] { "A01", "A02", "B01" }, all);
+            Assert.Equal(new[] { "A01", "A02", "B01", "C01" }, all);
             Assert.Equal(new[] { "A01", "B01" }, tokyo);
             Assert.Equal(new[] { "B01" }, tokyoB);
             Assert.Equal(new[] { "A02" }, osaka);

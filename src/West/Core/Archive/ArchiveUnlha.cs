@@ -69,12 +69,19 @@ namespace Norroto.West.Core.Archive
             arcFileName = "\"" + arcFileName + "\"";
             //dllを実行
             StringBuilder sb = new StringBuilder(1024);
-            //ファイルの状態取得
-            if (Unlha(IntPtr.Zero, "v " + arcFileName, sb, checked((uint)sb.Capacity)) != 0)
+            //ファイルの状態取得（一覧がバッファで切れた場合は、バッファを広げて取り直す）
+            for (; ; sb = new StringBuilder(sb.Capacity * 2))
             {
-                //0以外ならエラー
+                if (Unlha(IntPtr.Zero, "v " + arcFileName, sb, checked((uint)sb.Capacity)) != 0)
+                {
+                    //0以外ならエラー
 
-                throw new ApplicationException("圧縮ファイルからファイル情報の取得に失敗しました。");
+                    throw new ApplicationException("圧縮ファイルからファイル情報の取得に失敗しました。");
+                }
+                if (Encoding.Default.GetByteCount(sb.ToString()) < sb.Capacity - 1)
+                {
+                    break;
+                }
             }
             //ファイルリストを取得（フォルダ名、ファイル名、ファイル付く数）
             string[] sString = Strings.Split(sb.ToString(), "\r\n", -1, CompareMethod.Binary);
@@ -155,7 +162,7 @@ namespace Norroto.West.Core.Archive
             //dllを実行
             StringBuilder sb = new StringBuilder(1024);
             //解凍します
-            if (Unlha(IntPtr.Zero, string.Format("e {0} {1} {2}", arc, expDir, expFile), sb, checked((uint)sb.Capacity)) != 0)
+            if (Unlha(IntPtr.Zero, string.Format("e {0} {1} \"{2}\"", arc, expDir, expFile), sb, checked((uint)sb.Capacity)) != 0)
             {
                 //0以外ならエラー
 

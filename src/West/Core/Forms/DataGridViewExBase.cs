@@ -1360,6 +1360,10 @@ namespace Norroto.West.Core.Forms
                         return false;
                     }
                 }
+                else if (eventCancel == true)
+                {
+                    return false;
+                }
 
                 // 行を削除する
                 this.Rows.RemoveAt(index);
@@ -2240,7 +2244,7 @@ namespace Norroto.West.Core.Forms
 
                 DataGridViewTextBoxColumnExBase txtCol = (DataGridViewTextBoxColumnExBase)this.Columns[cmbCol.LinkTextColumnName];
 
-                if (cell.Value is null || ((string)cell.Value).Length == 0)
+                if (cell.Value is null || cell.Value.ToString().Length == 0)
                 {
                     return false;
                 }

@@ -317,7 +317,7 @@ namespace Norroto.West.Core.Forms
             var pInfo = this.Items[0].GetType().GetProperty(this.ValueMember);
 
             var idxList = Items.Cast<object>()
-                .Where(x => pInfo.GetValue(x, null).Equals(key))
+                .Where(x => object.Equals(pInfo.GetValue(x, null), key))
                 .Select(x => Items.IndexOf(x));
             if (idxList.Count() == 0)
             {

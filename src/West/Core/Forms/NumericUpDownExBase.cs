@@ -324,7 +324,7 @@ namespace Norroto.West.Core.Forms
             }
             if (this.IsControlClear == true)
             {
-                this.Value = this._clearValue;
+                this.Value = Math.Min(Math.Max(this._clearValue, this.Minimum), this.Maximum);
             }
             ControlClearedEventArgs e1;
             Intfs.IControlClear.ControlClearedEventHandler controlCleared;

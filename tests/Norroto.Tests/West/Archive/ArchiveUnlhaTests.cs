@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Norroto.West.Core.Archive;
 using Norroto.West.Core.Exceptions;
 using Xunit;
@@ -15,6 +16,10 @@ namespace Norroto.Tests.West.Archive
         private readonly string _work;
         private readonly string _archive;
 
+        /// <summary>書庫のファイル（一覧が 1024 バイトを超える数）</summary>
+        private static readonly string[] Files = new[] { "a.txt", "sub/b.txt", "c d.txt" }
+            .Concat(Enumerable.Range(0, 10).Select(i => "file" + i.ToString("00") + ".txt")).ToArray();
+
         public ArchiveUnlhaTests()
         {
             _work = Path.Combine(Path.GetTempPath(), "unlha-" + Guid.NewGuid().ToString("N"));
@@ -22,9 +27,13 @@ namespace Norroto.Tests.West.Archive
             Directory.CreateDirectory(Path.Combine(src, "sub"));
             File.WriteAllText(Path.Combine(src, "a.txt"), "hello archive");
             File.WriteAllText(Path.Combine(src, "sub", "b.txt"), new string('x', 2000) + "end");
+            foreach (string file in Files.Skip(2))
+            {
+                File.WriteAllText(Path.Combine(src, file), file);
+            }
             _archive = Path.Combine(_work, "test.lzh");
 
-            var psi = new ProcessStartInfo("jlha", "a " + _archive + " a.txt sub/b.txt")
+            var psi = new ProcessStartInfo("jlha", "a " + _archive + " " + string.Join(" ", Files.Select(f => "\"" + f + "\"")))
             {
                 WorkingDirectory = src,
                 UseShellExecute = false,
@@ -49,8 +58,8 @@ namespace Norroto.Tests.West.Archive
             var arc = new ArchiveUnlha(_archive);
             arc.ReadFileList();
 
-            Assert.Equal(new[] { "a.txt", "sub/b.txt" }, arc.ReadFilePaths);
-            Assert.Equal(new[] { "a.txt", "b.txt" }, arc.ReadFileNames);
+            Assert.Equal(Files, arc.ReadFilePaths);
+            Assert.Equal(Files.Select(Path.GetFileName), arc.ReadFileNames);
         }
 
         [Fact]
@@ -75,6 +84,8 @@ namespace Norroto.Tests.West.Archive
 
             Assert.Equal(new[] { Path.Combine(dest, "b.txt") }, Directory.GetFileSystemEntries(dest));
             Assert.EndsWith("end", File.ReadAllText(Path.Combine(dest, "b.txt")));
+            new ArchiveUnlha(_archive).UnCompress(dest, "c d.txt");
+            Assert.Equal("c d.txt", File.ReadAllText(Path.Combine(dest, "c d.txt")));
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using Norroto.West.Core.DataAccess;
+using Norroto.West.Core.EnumType;
 using Norroto.West.Oracle;
 using Npgsql;
 using Oracle.DataAccess.Client;
@@ -89,6 +91,28 @@ namespace Norroto.Tests.West.DataAccess
                 manager.Truncate();
             }
             Assert.Equal(0, PgTest.Count(TABLE));
+        }
+
+        [Fact]
+        public void OracleBindsByName()
+        {
+            using (var db = new DatabaseManagerOracle())
+            {
+                db.Open(PgTest.OracleConnection);
+                var sql = new SqlBuilder();
+                sql.AddSqlBind("Select ROW_NO From " + TABLE + " Where ROW_NO = ", ":P_ROW_NO", 2);
+                sql.AddSqlLine("   Or ROW_NO = :P_ROW_NO + 1 Order By ROW_NO");
+                db.AddBindInfo(sql);
+                var rows = new List<string>();
+                using (DataReaderOracle dr = db.ExecuteReader(sql.ToSql(), DbExecuteMode.BindMode))
+                {
+                    while (dr.Read())
+                    {
+                        rows.Add(dr.get_ItemStr("ROW_NO"));
+                    }
+                }
+                Assert.Equal(new[] { "2", "3" }, rows);
+            }
         }
     }
 }

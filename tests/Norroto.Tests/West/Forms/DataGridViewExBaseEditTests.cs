@@ -156,6 +156,7 @@ namespace Norroto.Tests.West.Forms
         private class Area
         {
             public string Code { get; set; }
+            public int No { get; set; }
             public string Name { get; set; }
         }
 
@@ -167,11 +168,12 @@ namespace Norroto.Tests.West.Forms
             {
                 Name = "name",
                 LinkTextColumnName = "code",
-                DataSource = new List<Area> { new Area { Code = "01", Name = "東京" }, new Area { Code = "02", Name = "大阪" } },
+                DataSource = new List<Area> { new Area { Code = "01", No = 1, Name = "東京" }, new Area { Code = "02", No = 2, Name = "大阪" } },
                 ValueMember = "Code",
                 DisplayMember = "Name",
             };
-            using (var t = new GridTest(code, name).Rows(new object[] { null, null }))
+            var no = new DataGridViewComboBoxColumnExBase { Name = "no", LinkTextColumnName = "code", DataSource = name.DataSource, ValueMember = "No", DisplayMember = "Name" };
+            using (var t = new GridTest(code, name, no).Rows(new object[] { null, null, null }))
             {
                 Assert.Equal("", t.Check("02"));
                 Assert.Equal("02", ((DataGridView)t.Grid)[1, 0].Value);
@@ -182,6 +184,11 @@ namespace Norroto.Tests.West.Forms
                 ((DataGridView)t.Grid)[1, 0].Value = "01";
                 Assert.True(t.Grid.ExcuteCellLinkTextToCombo(1, 0));
                 Assert.Equal("01", t.Grid["code", 0]);
+
+                // 数値のキーのコンボも紐づく
+                ((DataGridView)t.Grid)[2, 0].Value = 2;
+                Assert.True(t.Grid.ErrorCheckCell(2, 0, false));
+                Assert.Equal("2", t.Grid["code", 0]);
             }
         }
 

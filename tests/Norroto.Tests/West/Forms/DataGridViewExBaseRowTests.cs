@@ -55,6 +55,12 @@ namespace Norroto.Tests.West.Forms
                 Assert.True(t.Grid.RowRemoveAt(0, true, false));
                 Assert.False(t.Grid.RowRemoveAt(5, true, false));
                 Assert.Equal(new[] { "3" }, Numbers(t));
+
+                // イベントなしでも、確認で No なら削除しない
+                t.Grid.IsRowDeleteMsg = true;
+                WinFormsTest.AnswerMessageBoxes(() => removed = t.Grid.RowRemoveAt(0, true, false), DialogResult.No);
+                Assert.False(removed);
+                Assert.Equal(new[] { "3" }, Numbers(t));
             }
         }
 

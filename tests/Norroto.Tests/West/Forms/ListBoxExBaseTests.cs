@@ -152,6 +152,7 @@ namespace Norroto.Tests.West.Forms
                 var items = new List<Item>
                 {
                     new Item { Code = "01", Name = "東京" },
+                    new Item { Code = null, Name = "未設定" },
                     new Item { Code = "02", Name = "大阪" },
                 };
                 lb.DataSource = items;
@@ -159,8 +160,8 @@ namespace Norroto.Tests.West.Forms
                 lb.DisplayMember = "Name";
 
                 Assert.True(lb.IsValueMember("02"));
-                Assert.Equal(1, lb.GetValueMemberIndex("02"));
-                Assert.Same(items[1], lb.GetValueMemberItem("02"));
+                Assert.Equal(2, lb.GetValueMemberIndex("02"));
+                Assert.Same(items[2], lb.GetValueMemberItem("02"));
                 Assert.Equal("大阪", lb.GetValueMemberDisplayMember("02"));
 
                 Assert.False(lb.IsValueMember("99"));

@@ -63,6 +63,13 @@ namespace Norroto.Tests.West.Forms
                 nud.IsControlClear = false;
                 nud.ControlClear();
                 Assert.Equal(50, nud.Value);
+
+                // 既定のクリア値 0 が範囲外なら最小値にする
+                nud.IsControlClear = true;
+                nud.ClearValue = 0;
+                nud.Minimum = 1;
+                nud.ControlClear();
+                Assert.Equal(1, nud.Value);
             }
         }
 
