@@ -25,12 +25,6 @@ namespace Microsoft.VisualBasic.CompilerServices
             return Convert.ToString(value);
         }
 
-        /// <summary>Byte に変換します。</summary>
-        public static byte ToByte(object value)
-        {
-            return Convert.ToByte(ToNumber(value));
-        }
-
         /// <summary>Integer に変換します（小数は偶数丸め）。</summary>
         public static int ToInteger(object value)
         {

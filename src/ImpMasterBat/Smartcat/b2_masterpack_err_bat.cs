@@ -1,9 +1,7 @@
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using Norroto.ImpMasterBat.Smartcat.My;
@@ -172,7 +170,7 @@ namespace Norroto.ImpMasterBat.Smartcat
             }
 
             //データベース接続情報取得
-            btnExec1_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            btnExec1_Click(sender, e);
 
             if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
             {
@@ -204,11 +202,10 @@ namespace Norroto.ImpMasterBat.Smartcat
 
         private void MyKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            bool bolValidChar = true;
             //英数っぽいのを入れる
             if (char.IsLetterOrDigit(e.KeyChar))
             {
-                _strCommand = _strCommand + Conversions.ToString(e.KeyChar);
+                _strCommand = _strCommand + e.KeyChar.ToString();
 
                 //4文字を超えたら序文削る
                 if (Strings.Len(_strCommand) > 4)
@@ -218,21 +215,21 @@ namespace Norroto.ImpMasterBat.Smartcat
 
                 //"Conn"が来たら表示/非表示
                 string command = this._strCommand.ToUpper();
-                if (Operators.CompareString(command, "Conn".ToUpper(), false) == 0)
+                if (command == "Conn".ToUpper())
                 {
                     switch (pnlOption.Visible)
                     {
                         case false:
                             ChangeSize(true);
                             break;
-                        case var @case when @case == bolValidChar:
+                        case true:
                             ChangeSize(false);
                             break;
                     }
                 }
 
                 string r = _strCommand.ToUpper();
-                if (Operators.CompareString(r, @"ChRe".ToUpper(), false) == 0)
+                if (r == "ChRe".ToUpper())
                 {
                     if (chkReMasterpack.Visible == false)
                     {
@@ -341,7 +338,7 @@ namespace Norroto.ImpMasterBat.Smartcat
                 LogMessageUtility.InfoMessage("取得処理が終了しました。", true);
             }
 
-            if (Operators.CompareString(this._strAfterMstTimeStamp, this._strBeforeMstTimeStamp, false) == 0 & Operators.CompareString(this._strAfterEigyoTimeStamp, this._strBeforeEigyoTimeStamp, false) == 0)
+            if (this._strAfterMstTimeStamp == this._strBeforeMstTimeStamp & this._strAfterEigyoTimeStamp == this._strBeforeEigyoTimeStamp)
             {
                 btnUpd.Enabled = false;
             }
@@ -443,21 +440,19 @@ namespace Norroto.ImpMasterBat.Smartcat
 
         private void btnPath_Click(object sender, System.EventArgs e)
         {
-            var dialog = fbdPath;
             if (!string.IsNullOrEmpty(txtInstallPath.Text))
             {
-                dialog.SelectedPath = txtInstallPath.Text;
+                fbdPath.SelectedPath = txtInstallPath.Text;
             }
             else
             {
-                dialog.SelectedPath = Norroto.ImpMasterBat.Smartcat.My.MyProject.Application.Info.DirectoryPath;
+                fbdPath.SelectedPath = Norroto.ImpMasterBat.Smartcat.My.MyProject.Application.Info.DirectoryPath;
             }
-            if (dialog.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(dialog.SelectedPath))
+            if (fbdPath.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(fbdPath.SelectedPath))
             {
-                txtInstallPath.Text = dialog.SelectedPath;
+                txtInstallPath.Text = fbdPath.SelectedPath;
             }
-            dialog.Reset();
-            dialog = null;
+            fbdPath.Reset();
         }
 
 
@@ -556,13 +551,13 @@ namespace Norroto.ImpMasterBat.Smartcat
                     strExe = EXSPS_EXE;
                 }
 
-                strFullPath = MyProject.Application.Info.DirectoryPath + @strExe;
-                if ((Operators.CompareString(strExe, EXSPS_EXE, false) != 0 && System.IO.File.Exists(strFullPath)))
+                strFullPath = MyProject.Application.Info.DirectoryPath + strExe;
+                if ((strExe != EXSPS_EXE && System.IO.File.Exists(strFullPath)))
                 {
                     //バージョンの取得
                     objInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(strFullPath);
                     strVersion = objInfo.FileVersion.Substring(0, 1);
-                    if ((Operators.CompareString(strVersion, "1", false) == 0))
+                    if ((strVersion == "1"))
                     {
                         if (SharedInfo.IsSpMode)
                         {
@@ -591,7 +586,6 @@ namespace Norroto.ImpMasterBat.Smartcat
                                 string strFolderPathA = @"C:\Program Files\NORROTO\SmartCat";
                                 if (CheckDirFile(strFolderPath, strText))
                                 {
-                                    strFolderPath = strFolderPath;
                                     txtInstallPath.Text = strFolderPath;
                                     chkSkipPostgres.Checked = true;
                                 }
@@ -613,7 +607,7 @@ namespace Norroto.ImpMasterBat.Smartcat
                             }
                         }
                     }
-                    else if ((Operators.CompareString(strVersion, "2", false) == 0))
+                    else if ((strVersion == "2"))
                     {
                         if (SharedInfo.IsSpMode)
                         {
@@ -653,7 +647,6 @@ namespace Norroto.ImpMasterBat.Smartcat
 
                                 if (CheckDirFile(strFolderPath, strText))
                                 {
-                                    strFolderPath = strFolderPath;
                                     txtInstallPath.Text = strFolderPath;
                                     chkSkipPostgres.Checked = false;
                                 }
@@ -675,7 +668,6 @@ namespace Norroto.ImpMasterBat.Smartcat
                                     string strFolderPathLocal = SharedApplication.GetSpFolderLocalApplicationData() + APP_DATA_COMPANY + APP_DATA_SYSTEM2;
                                     if (CheckDirFile(strFolderPath, strText))
                                     {
-                                        strFolderPath = strFolderPath;
                                         txtInstallPath.Text = strFolderPath;
                                         chkSkipPostgres.Checked = false;
                                     }
@@ -691,7 +683,7 @@ namespace Norroto.ImpMasterBat.Smartcat
                         }
 
                     }
-                    else if ((Operators.CompareString(strVersion, "3", false) == 0))
+                    else if ((strVersion == "3"))
                     {
                         if (SharedInfo.IsSpMode)
                         {
@@ -728,7 +720,6 @@ namespace Norroto.ImpMasterBat.Smartcat
                                 strFolderPath = @"C:\WelteVio\SmartCat3";
                                 if (CheckDirFile(strFolderPath, strText))
                                 {
-                                    strFolderPath = strFolderPath;
                                     txtInstallPath.Text = strFolderPath;
                                     chkSkipPostgres.Checked = false;
                                 }
@@ -738,7 +729,6 @@ namespace Norroto.ImpMasterBat.Smartcat
                                     string strFolderPathLocal = SharedApplication.GetSpFolderLocalApplicationData() + APP_DATA_COMPANY + APP_DATA_SYSTEM2;
                                     if (CheckDirFile(strFolderPath, strText))
                                     {
-                                        strFolderPath = strFolderPath;
                                         txtInstallPath.Text = strFolderPath;
                                         chkSkipPostgres.Checked = false;
                                     }
@@ -799,7 +789,7 @@ namespace Norroto.ImpMasterBat.Smartcat
 
                     if ((bolPath == false))
                     {
-                        if ((Operators.CompareString(strExe, EXSPS_EXE, false) != 0))
+                        if ((strExe != EXSPS_EXE))
                         {
                             strText = @"\connect.txt";
                             if (SharedInfo.IsSpMode)
@@ -1006,7 +996,7 @@ namespace Norroto.ImpMasterBat.Smartcat
                 {
                     this._oraMgr = new Norroto.ImpMasterBat.Smartcat.DataAccess.MyOracleManager();
                     this._oraMgr.MyOpen(SharedInfo);
-                    if ((Operators.CompareString(SharedInfo.ApplicationFolderPath, txtInstallPath.Text, false) != 0))
+                    if ((SharedInfo.ApplicationFolderPath != txtInstallPath.Text))
                     {
                         txtInstallPath.Text = SharedInfo.ApplicationFolderPath;
                     }
@@ -1325,12 +1315,10 @@ namespace Norroto.ImpMasterBat.Smartcat
 
 
             Norroto.West.Core.DataAccess.SqlBuilder sb = new Norroto.West.Core.DataAccess.SqlBuilder();
-            Norroto.West.Core.DataAccess.SqlBuilder sbSql = sb;
-            sbSql.AddSqlLine("UPDATE M_HANYO_M");
-            sbSql.AddSqlLine("   SET NAIYO1_CHAR = '" + (MstPk ?? string.Empty).Replace("'", "''") + "'");
-            sbSql.AddSqlLine("     , NAIYO2_CHAR = '" + (Terms ?? string.Empty).Replace("'", "''") + "'");
-            sbSql.AddSqlLine(" WHERE HANYO_CODE = 'B2_MASTERPACK_LASTUPDATE'");
-            sbSql = null;
+            sb.AddSqlLine("UPDATE M_HANYO_M");
+            sb.AddSqlLine("   SET NAIYO1_CHAR = '" + (MstPk ?? string.Empty).Replace("'", "''") + "'");
+            sb.AddSqlLine("     , NAIYO2_CHAR = '" + (Terms ?? string.Empty).Replace("'", "''") + "'");
+            sb.AddSqlLine(" WHERE HANYO_CODE = 'B2_MASTERPACK_LASTUPDATE'");
 
 
             if (SharedInfo.IsPostgres)

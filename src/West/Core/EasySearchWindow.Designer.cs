@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace Norroto.West.Core
 {
 	[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
@@ -53,7 +52,7 @@ namespace Norroto.West.Core
 			//LabelExBase4
 			//
 			this.LabelExBase4.BackColor = System.Drawing.Color.Transparent;
-			this.LabelExBase4.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Conversions.ToByte(128));
+			this.LabelExBase4.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.LabelExBase4.LabelFillMode = Norroto.West.Core.Forms.LabelExBase.LabelFillModeList.WebGradation;
 			this.LabelExBase4.LabelStyle = Norroto.West.Core.Forms.LabelExBase.LabelStyleList.RoundRect;
 			this.LabelExBase4.Location = new System.Drawing.Point(6, 7);
@@ -77,7 +76,7 @@ namespace Norroto.West.Core
 			//
 			this.LabelExBase1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.LabelExBase1.BackColor = System.Drawing.Color.Transparent;
-			this.LabelExBase1.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Conversions.ToByte(128));
+			this.LabelExBase1.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.LabelExBase1.LabelFillMode = Norroto.West.Core.Forms.LabelExBase.LabelFillModeList.WebGradation;
 			this.LabelExBase1.LabelStyle = Norroto.West.Core.Forms.LabelExBase.LabelStyleList.RoundRect;
 			this.LabelExBase1.Location = new System.Drawing.Point(6, 50);

@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.CompilerServices;
 using System;
 using Norroto.West.Core.Forms;
 using Norroto.West.Core.Utility;
@@ -86,7 +85,7 @@ namespace Norroto.ImpMasterBat.Smartcat.Forms
         {
             if (this.ControlFromToTarget != null)
             {
-                if (Operators.CompareString(this.ControlFromToTarget.Text, "", false) == 0)
+                if (this.ControlFromToTarget.Text == "")
                 {
                     this.ControlFromToTarget.Text = this.Text;
                 }
