@@ -72,7 +72,7 @@ namespace Norroto.West.Core.Archive
             //ファイルの状態取得（一覧がバッファで切れた場合は、バッファを広げて取り直す）
             for (; ; sb = new StringBuilder(sb.Capacity * 2))
             {
-                if (Unlha(IntPtr.Zero, "v " + arcFileName, sb, checked((uint)sb.Capacity)) != 0)
+                if (Unlha(IntPtr.Zero, "v " + arcFileName, sb, (uint)sb.Capacity) != 0)
                 {
                     //0以外ならエラー
 
@@ -137,7 +137,7 @@ namespace Norroto.West.Core.Archive
             //dllを実行
             StringBuilder sb = new StringBuilder(1024);
             //解凍します
-            if (Unlha(IntPtr.Zero, string.Format("x {0} {1} *", arcFileName, expDir), sb, checked((uint)sb.Capacity)) != 0)
+            if (Unlha(IntPtr.Zero, string.Format("x {0} {1} *", arcFileName, expDir), sb, (uint)sb.Capacity) != 0)
             {
                 //0以外ならエラー
 
@@ -162,7 +162,7 @@ namespace Norroto.West.Core.Archive
             //dllを実行
             StringBuilder sb = new StringBuilder(1024);
             //解凍します
-            if (Unlha(IntPtr.Zero, string.Format("e {0} {1} \"{2}\"", arc, expDir, expFile), sb, checked((uint)sb.Capacity)) != 0)
+            if (Unlha(IntPtr.Zero, string.Format("e {0} {1} \"{2}\"", arc, expDir, expFile), sb, (uint)sb.Capacity) != 0)
             {
                 //0以外ならエラー
 

@@ -2373,7 +2373,6 @@ namespace Norroto.West.Core.Forms
             cellStyle.ForeColor = style.ForeColor;
             cellStyle.SelectionBackColor = style.SelectionBackColor;
             cellStyle.SelectionForeColor = style.SelectionForeColor;
-            cellStyle = null;
         }
         #endregion
 
@@ -3303,7 +3302,7 @@ namespace Norroto.West.Core.Forms
                 if (this.RowCount > 0 && this._runErrorCheck != ControlErrorCheckMode.NoCheck)
                 {
                     // 入力のENTERキーかTABキーの移動を制御する
-                    if (IsMustEnterKeyProcess(((int)keyData) & 0xFFFF) || IsMustTabKeyProcess(((int)keyData) & 0xFFFF))
+                    if (IsMustEnterKeyProcess((int)(keyData & Keys.KeyCode)) || IsMustTabKeyProcess((int)(keyData & Keys.KeyCode)))
                     {
                         // 最終行が新規行で、テキストボックスの値が空の場合
                         if (Rows[_editRowIndex].IsNewRow && EditingControl is not null && string.IsNullOrEmpty(EditingControl.Text) == true)

@@ -148,10 +148,10 @@ namespace Norroto.West.Core.Forms
 
             //エラーツールチップ表示後イベント
             SetErroredEventArgs ae = new SetErroredEventArgs(control, value.Replace(@"\n", "\r\n"));
-            SetErroredEventHandler SetErroredEvent_ = SetErrored;
-            if (SetErroredEvent_ != null)
+            SetErroredEventHandler handler = SetErrored;
+            if (handler != null)
             {
-                SetErroredEvent_(this, ae);
+                handler(this, ae);
             }
         }
         #endregion

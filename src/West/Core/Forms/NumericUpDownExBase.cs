@@ -521,7 +521,7 @@ namespace Norroto.West.Core.Forms
                 }
 
                 //整数部
-                int numerSeisu = 0;
+                int maxSeisu = 0;
                 List<string> checkMustData = new List<string>();
                 checkMustData.Add(this.Minimum.ToString().Replace("-", ""));
                 checkMustData.Add(this.Maximum.ToString().Replace("-", ""));
@@ -533,12 +533,12 @@ namespace Norroto.West.Core.Forms
                     {
                         mySeisu = mySeisu.Substring(0, mySeisu.IndexOf('.'));
                     }
-                    if (mySeisu.Length > numerSeisu)
+                    if (mySeisu.Length > maxSeisu)
                     {
-                        numerSeisu = mySeisu.Length;
+                        maxSeisu = mySeisu.Length;
                     }
                 }
-                maxLength += numerSeisu;
+                maxLength += maxSeisu;
                 return maxLength;
             }
         }

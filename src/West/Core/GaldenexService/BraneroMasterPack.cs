@@ -25,16 +25,16 @@ namespace Norroto.West.Core.GaldenexService
             }
 
             // 基準日以前のデータを抽出
-            var resutl = entitys.Where(x => string.CompareOrdinal(x.AcceptDate ?? "", trgDate ?? "") <= 0
+            var result = entitys.Where(x => string.CompareOrdinal(x.AcceptDate ?? "", trgDate ?? "") <= 0
                                         ).OrderBy(x => x.AcceptDate);
 
             // 取得できなかった場合は終了
-            if (!resutl.Any())
+            if (!result.Any())
             {
                 return default(listType);
             }
 
-            return resutl.First();
+            return result.First();
         }
 
         /// <summary>
@@ -84,16 +84,16 @@ namespace Norroto.West.Core.GaldenexService
             }
 
             // 基準日以前のデータを抽出
-            var resutl = entitys.Where(x => string.CompareOrdinal(x.AcceptDate ?? "", trgDate ?? "") <= 0
+            var result = entitys.Where(x => string.CompareOrdinal(x.AcceptDate ?? "", trgDate ?? "") <= 0
                                         ).OrderBy(x => x.AcceptDate);
 
             // 取得できなかった場合は終了
-            if (!resutl.Any())
+            if (!result.Any())
             {
                 return default(listType);
             }
 
-            return resutl.First();
+            return result.First();
         }
 
     }

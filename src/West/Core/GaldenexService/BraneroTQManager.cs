@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 
-using PublicService = Norroto.West.Core.GaldenexService;
-
 using System.Collections.Generic;
 using Norroto.West.Core.Exceptions;
 using Norroto.West.Core.GaldenexService.Entity;
@@ -273,9 +271,7 @@ namespace Norroto.West.Core.GaldenexService
                 return tqNumber;
             }
 
-            var tq = tqNumber;
-
-            return string.Format("{0}-{1}-{2}", tq.Substring(0, 4), tq.Substring(4, 4), tq.Substring(8, 4));
+            return string.Format("{0}-{1}-{2}", tqNumber.Substring(0, 4), tqNumber.Substring(4, 4), tqNumber.Substring(8, 4));
         }
 
         /// <summary>
@@ -299,16 +295,12 @@ namespace Norroto.West.Core.GaldenexService
 
             if (swkCode.Substring(0, 1) == "0")
             {
-                var tq0 = swkCode;
-
-                return string.Format("{0}-{1}-{2}", tq0.Substring(1, 2), tq0.Substring(3, 2), tq0.Substring(5, 2));
+                return string.Format("{0}-{1}-{2}", swkCode.Substring(1, 2), swkCode.Substring(3, 2), swkCode.Substring(5, 2));
 
             }
             else
             {
-                var tq1 = swkCode;
-
-                return string.Format("{0}-{1}-{2}", tq1.Substring(0, 3), tq1.Substring(3, 2), tq1.Substring(5, 2));
+                return string.Format("{0}-{1}-{2}", swkCode.Substring(0, 3), swkCode.Substring(3, 2), swkCode.Substring(5, 2));
             }
         }
 
