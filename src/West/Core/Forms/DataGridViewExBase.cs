@@ -5676,9 +5676,9 @@ namespace Norroto.West.Core.Forms
             int rowMax = this.RowCount - 1;
 
             bool isTabStop = false;
-            for (int i = 1, loopTo = this.ColumnCount; i <= loopTo; i++)
+            for (int i = 1; i <= this.ColumnCount; i++)
             {
-                for (int j = 1, loopTo1 = this.RowCount; j <= loopTo1; j++)
+                for (int j = 1; j <= this.RowCount; j++)
                 {
                     switch (move)
                     {
